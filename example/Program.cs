@@ -36,7 +36,8 @@ public static class Program
         bool number = words.Length > 1 && float.TryParse(words[words.Length - 1], out value);
         if (words.Length == 2 && words[0] == "wait" && number && value >= 0f)
         {
-            for (int frame = 0; frame < Math.Round(value / Time.deltaTime); frame++)
+            int frames = (int)Math.Round(value / Time.deltaTime);
+            for (int frame = 0; frame < frames; frame++)
             {
                 PlayerLoop.Step();
             }

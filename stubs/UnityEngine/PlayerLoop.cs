@@ -36,10 +36,8 @@ namespace UnityEngine
             }
             foreach (var timer in timers.Where(timer => timer.due <= Time.time).ToList())
             {
-                if (timers.Remove(timer))
-                {
-                    timer.run();
-                }
+                timers.Remove(timer);
+                timer.run();
             }
             foreach (var destroy in destroys.Where(destroy => destroy.due <= Time.time).ToList())
             {
