@@ -24,13 +24,13 @@ namespace UnityEngine
             Time.frameCount++;
             Time.time = Time.frameCount * Time.deltaTime;
             List<GameObject> frame = objects.ToList();
-            foreach (MonoBehaviour behaviour in Behaviours(frame).Where(behaviour => !behaviour.started))
+            foreach (MonoBehaviour behaviour in Active<MonoBehaviour>(frame).Where(behaviour => !behaviour.started))
             {
                 behaviour.started = true;
                 behaviour.Call("Start");
             }
             Collide(frame);
-            foreach (MonoBehaviour behaviour in Behaviours(frame).Where(behaviour => behaviour.started))
+            foreach (MonoBehaviour behaviour in Active<MonoBehaviour>(frame).Where(behaviour => behaviour.started))
             {
                 behaviour.Call("Update");
             }
@@ -56,15 +56,15 @@ namespace UnityEngine
             }
         }
 
-        static IEnumerable<MonoBehaviour> Behaviours(List<GameObject> frame)
+        static IEnumerable<T> Active<T>(List<GameObject> frame)
         {
-            return frame.Where(gameObject => gameObject.activeInHierarchy).SelectMany(gameObject => gameObject.components.OfType<MonoBehaviour>());
+            return frame.Where(gameObject => gameObject.activeInHierarchy).SelectMany(gameObject => gameObject.components.OfType<T>());
         }
 
         // Boxes centred on their objects; both sides hear of each pair that begins to overlap.
         static void Collide(List<GameObject> frame)
         {
-            List<Collider2D> colliders = frame.Where(gameObject => gameObject.activeInHierarchy).SelectMany(gameObject => gameObject.components.OfType<Collider2D>()).ToList();
+            List<Collider2D> colliders = Active<Collider2D>(frame).ToList();
             HashSet<(Collider2D, Collider2D)> overlapping = new HashSet<(Collider2D, Collider2D)>();
             for (int i = 0; i < colliders.Count; i++)
             {
