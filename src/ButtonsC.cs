@@ -11,8 +11,10 @@ public class ButtonsC : MonoBehaviour
     {
         SceneManager.LoadScene(SceneManager.GetActiveScene().buildIndex + 1);
         // The click sound is instantiated after LoadScene is requested, and that load completes at
-        // the end of the frame.
-        Destroy(Instantiate(Sound), 2f);
+        // the end of the frame, so the sound is kept through it.
+        GameObject sound = Instantiate(Sound);
+        DontDestroyOnLoad(sound);
+        Destroy(sound, 2f);
     }
     public void QuitGame()
     {
@@ -25,17 +27,23 @@ public class ButtonsC : MonoBehaviour
     public void BackToMenu()
     {
         SceneManager.LoadScene(SceneManager.GetActiveScene().buildIndex - 1);
-        Destroy(Instantiate(Sound), 2f);
+        GameObject sound = Instantiate(Sound);
+        DontDestroyOnLoad(sound);
+        Destroy(sound, 2f);
     }
     public void ReplayLevel()
     {
         SceneManager.LoadScene(SceneManager.GetActiveScene().buildIndex);
-        Destroy(Instantiate(Sound), 2f);
+        GameObject sound = Instantiate(Sound);
+        DontDestroyOnLoad(sound);
+        Destroy(sound, 2f);
     }
     public void BackToMenu2()
     {
         SceneManager.LoadScene(SceneManager.GetActiveScene().buildIndex -2);
-        Destroy(Instantiate(Sound), 2f);
+        GameObject sound = Instantiate(Sound);
+        DontDestroyOnLoad(sound);
+        Destroy(sound, 2f);
     }
     
 }

@@ -52,11 +52,14 @@ public class CarBoss : MonoBehaviour
 
 
     /// <summary>
-    /// Every hit after life reaches zero sets the death triggers again and queues another DEAD
-    /// call, and each call loads the next scene.
+    /// Hits after life reaches zero are ignored, so the death plays and DEAD is queued once.
     /// </summary>
     private void OnTriggerEnter2D(Collider2D collision)
     {
+        if (life <= 0)
+        {
+            return;
+        }
         if (collision.tag == "Bullet")
         {
             life -= 2;

@@ -35,10 +35,14 @@ public class Car_Enemy : MonoBehaviour
 
     /// <summary>
     /// Damage is 1, 3, 9 or 10 by tag against 10 life. Hits that land during the 0.8 s death delay
-    /// repeat the explosion and queue more DEAD calls.
+    /// are ignored.
     /// </summary>
     private void OnTriggerEnter2D(Collider2D collision)
     {
+        if (life <= 0)
+        {
+            return;
+        }
         if (collision.tag == "Bullet")
         {
             life -= 1;

@@ -21,6 +21,10 @@ public class MinaBuum : MonoBehaviour
     }
     private void OnTriggerEnter2D(Collider2D collision)
     {
+        if (life <= 0)
+        {
+            return;
+        }
         if(collision.tag == "Bullet")
         {
             life--;

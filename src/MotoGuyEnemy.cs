@@ -17,8 +17,8 @@ public class MotoGuyEnemy : MonoBehaviour
     {
         vel = Random.Range(10f, 14f);
         transform.position = new Vector2(11, Random.Range(-1f, -4f));
-        // First mine drops 3 seconds after spawn, then one every 2 seconds for as long as this
-        // object lives.
+        // First mine drops 3 seconds after spawn, then one every 2 seconds until its life runs
+        // out.
         InvokeRepeating("MinaAttack", 3f, 2f);
     }
 
@@ -29,6 +29,10 @@ public class MotoGuyEnemy : MonoBehaviour
     }
     void MinaAttack() //Mina De Tiempo
     {
+        if (life <= 0)
+        {
+            return;
+        }
         Instantiate(Mina, transform.position, Quaternion.identity);
     }
     void MotoGuyMovement()//Movimiento De Moto Guy
@@ -43,6 +47,10 @@ public class MotoGuyEnemy : MonoBehaviour
     }
     private void OnTriggerEnter2D(Collider2D collision)
     {
+        if (life <= 0)
+        {
+            return;
+        }
         if(collision.tag == "Bullet")
         {
             // Damage per hit here: Bullet 1, SuperBullet 3, UltraBullet 9, Puno 10, so with life
@@ -54,7 +62,7 @@ public class MotoGuyEnemy : MonoBehaviour
                 Destroy(Instantiate(explosion, transform.position, Quaternion.identity), 1f);
                 Destroy(Instantiate(explosionSound), 1f);
                 // The 0.8 second delay lets the DeadMoto animation play; hits landing meanwhile
-                // can drive life further below zero and start the death effects again.
+                // are ignored.
                 Invoke("DEAD", 0.8f);
             }
         }

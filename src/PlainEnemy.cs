@@ -37,6 +37,10 @@ public class PlainEnemy : MonoBehaviour
 
     private void OnTriggerEnter2D(Collider2D collision)
     {
+        if (life <= 0)
+        {
+            return;
+        }
         if (collision.tag == "Bullet")
         {
             life--;

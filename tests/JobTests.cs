@@ -26,9 +26,9 @@ public class JobTests
             {
                 Object.FindObjectOfType<GameManager>().GameOverScreen.Setup();
             }
-            Play.Commands("click " + click.button);
-            Assert.Contains(PlayerLoop.activeObjects, gameObject => gameObject.name.EndsWith("Sound(Clone)"));
-            Play.Commands("wait 0.02");
+            int sounds = Sounds();
+            Play.Commands("click " + click.button, "wait 0.02");
+            Assert.Equal(sounds + 1, Sounds());
             Assert.Equal(click.loads, SceneManager.GetActiveScene().buildIndex);
             Assert.Null(Play.Find("GameOverPanel"));
         }
@@ -38,6 +38,12 @@ public class JobTests
         Play.Commands("click ButtonsC QuitGame");
         Assert.Contains("exit", log.ToString());
         Assert.True(Application.quitRequested);
+    }
+
+    // Sounds kept through a load stay until their own removal, whatever test spawned them.
+    static int Sounds()
+    {
+        return PlayerLoop.activeObjects.Count(gameObject => gameObject.name.EndsWith("Sound(Clone)"));
     }
 
     [Fact]
@@ -200,6 +206,12 @@ public class JobTests
         Assert.InRange(moto.position.x, -11.12f, 10f);
         Assert.InRange(plane.position.x, -11.2f, 15f);
         Assert.InRange(plane.position.y, 2f, 5f);
+        // Killed under 0.8 s before its next mine is due, it drops none while it dies.
+        int mines = Play.Count("Mine(Clone)");
+        Play.Hit(moto.gameObject, "Puno");
+        Play.Commands("wait 1");
+        Assert.Null(Play.Find("MotoGuy(Clone)"));
+        Assert.Equal(mines, Play.Count("Mine(Clone)"));
     }
 
     [Fact]
@@ -303,12 +315,13 @@ public class JobTests
             Play.Hit(boss.gameObject, "UltraBullet");
         }
         Play.Hit(boss.gameObject, "Bullet");
+        Play.Hit(boss.gameObject, "Bullet");
         Assert.Equal(0, boss.life);
-        Assert.Contains("DeadCarBoss", boss.BossCar.triggers);
-        Assert.Contains("DeadBoss", boss.BossAni.triggers);
+        Assert.Single(boss.BossCar.triggers, "DeadCarBoss");
+        Assert.Single(boss.BossAni.triggers, "DeadBoss");
         Assert.NotNull(Play.Find("Explosion(Clone)"));
         Assert.NotNull(Play.Find("HitSound(Clone)"));
-        Play.Commands("wait 1.96");
+        Play.Commands("wait 1.94");
         Assert.Equal(1, SceneManager.GetActiveScene().buildIndex);
         Play.Commands("wait 0.06");
         Assert.Equal(2, SceneManager.GetActiveScene().buildIndex);

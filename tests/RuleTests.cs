@@ -66,8 +66,9 @@ public class RuleTests
             GameObject enemy = Play.Spawn(System.Array.Find(tables, table => table.prefab.name == death.name).prefab);
             PlayerLoop.Step();
             Play.Hit(enemy, "Puno");
-            Assert.NotNull(Play.Find("Explosion(Clone)"));
-            Assert.NotNull(Play.Find("ExplosionSound(Clone)"));
+            Play.Hit(enemy, "Bullet");
+            Assert.Equal(1, Play.Count("Explosion(Clone)"));
+            Assert.Equal(1, Play.Count("ExplosionSound(Clone)"));
             Assert.Equal(death.trigger != null, enemy.GetComponent<Animator>()?.triggers.Contains(death.trigger) == true);
             Play.Commands("wait " + System.Math.Max(death.delay - 0.04f, 0f));
             Assert.Equal(death.delay > 0f, PlayerLoop.activeObjects.Contains(enemy));

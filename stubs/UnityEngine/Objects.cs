@@ -49,6 +49,12 @@ namespace UnityEngine
             PlayerLoop.destroys.Add((obj, Time.time + t));
         }
 
+        // The object is left in place when the next scene loads.
+        public static void DontDestroyOnLoad(GameObject target)
+        {
+            target.kept = true;
+        }
+
         public static T FindObjectOfType<T>() where T : Component
         {
             foreach (GameObject gameObject in PlayerLoop.objects)
@@ -68,6 +74,7 @@ namespace UnityEngine
         public string tag = "Untagged";
         public Transform transform;
         public bool activeSelf = true;
+        internal bool kept;
         internal List<Component> components = new List<Component>();
 
         // A prefab is kept out of the scene: it never runs, collides or is found.

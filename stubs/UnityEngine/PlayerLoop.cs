@@ -48,9 +48,9 @@ namespace UnityEngine
             {
                 SceneManager.active = SceneManager.pending;
                 SceneManager.pending = -1;
-                objects.Clear();
-                timers.Clear();
-                destroys.Clear();
+                objects.RemoveAll(gameObject => !gameObject.kept);
+                timers.RemoveAll(timer => !timer.owner.gameObject.kept);
+                destroys.RemoveAll(destroy => !destroy.target.kept);
                 touching.Clear();
                 SceneManager.buildList[SceneManager.active]();
             }
