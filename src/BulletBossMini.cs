@@ -24,9 +24,9 @@ public class BulletBossMini : MonoBehaviour
     }
     void Update()
     {
-        MiniCarMovement();
+        BulletMovement();
     }
-    void MiniCarMovement()
+    void BulletMovement()
     {
         transform.Translate((Vector2.down) * vel * Time.deltaTime);
         // Reaching the ground counts as a detonation, with explosion and sound, not a silent
